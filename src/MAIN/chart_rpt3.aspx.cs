@@ -150,6 +150,24 @@ public partial class CHART_RPT3 : System.Web.UI.Page
     }
 
     /// <summary>
+    /// 繪製圖表：每一列一個點（參數欄位、數值欄位）
+    /// </summary>
+    public void DrawChart(WebChartControl control,
+                          string seriesName,
+                          ViewType viewType,
+                          DataTable table,
+                          string argumentColumn,
+                          string valueColumn)
+    {
+        Series series = new Series(seriesName, viewType);
+        foreach (DataRow row in table.Rows)
+        {
+            series.Points.Add(new SeriesPoint(row[argumentColumn], Convert.ToDouble(row[valueColumn])));
+        }
+        control.Series.Add(series);
+    }
+
+    /// <summary>
     /// X轴的设置
     /// </summary>
     public void SetAxisX(WebChartControl control,
