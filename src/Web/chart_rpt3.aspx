@@ -45,6 +45,7 @@
             <dx:ASPxPanel ID="ASPxPanel3" runat="server" />
         </ContentTemplate></asp:UpdatePanel>
     </dx:ASPxPopupControl>
+    <%-- No view state: Mono's SqlDataSource fails to load that of SelectParameters, which the page sets anew on each query. --%>
     <asp:SqlDataSource ID="SqlDataSource3" runat="server" EnableViewState="false" OnSelecting="SqlDataSource3_Selecting"
         ConnectionString="<%$ ConnectionStrings:HQConnectionString %>"
         ProviderName="<%$ ConnectionStrings:HQConnectionString.ProviderName %>" />
