@@ -19,13 +19,13 @@ public class ChartRpt3Tests
 
     static ChartRpt3Tests()
     {
-        string inMonth = Day + " 10:00", lastMonth = First.AddMonths(-1).ToString("yyyy-MM-dd 10:00");
+        string inMonth = Day + " 10:00", onLastDay = Last + " 23:00", lastMonth = First.AddMonths(-1).ToString("yyyy-MM-dd 10:00");
         Sql("delete from HQ_Repair; delete from POS_storedat; delete from SYS_USER; delete from SYS_USERMENU;" +
             "insert into POS_storedat values ('001','台北店'),('002','台中店');" +
             "insert into SYS_USER values ('store','002',''),('hq','','HQ'),('none','001','');" +
             "insert into SYS_USERMENU values ('store','CHART_RPT3'),('hq','CHART_RPT3'),('none','OTHER');" +
             $"insert into HQ_Repair values ('002','水電','已處理','2000-01-01','{inMonth}'),('002','水電','處理中','2000-01-01','{inMonth}')," +
-            $"('002','水電','已結案','2999-01-01','{inMonth}'),('002','空調','處理中','2999-01-01','{inMonth}')," +
+            $"('002','水電','已結案','2999-01-01','{inMonth}'),('002','空調','處理中','2999-01-01','{onLastDay}')," +
             $"('002','水電','處理中','2000-01-01','{lastMonth}'),('001','門窗','待處理','2999-01-01','{inMonth}');");
     }
 

@@ -73,10 +73,10 @@ public partial class CHART_RPT3 : System.Web.UI.Page
         {
             SqlDataSource3.SelectParameters.Clear();
             SqlDataSource3.SelectCommand = "select (RP_TYPE+'('+CAST([COUNT] as varchar)+')')'RP_TYPE',[COUNT]'COUNT' from " +
-                "( select RP_TYPE,COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and CREATE_DT>=@BEGDT and CREATE_DT<=@ENDDT group by RP_TYPE)tt";
+                "( select RP_TYPE,COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and CREATE_DT>=@BEGDT and CREATE_DT<@ENDDT group by RP_TYPE)tt";
             SqlDataSource3.SelectParameters.Add("NO_STORE", NO_STORE);
             SqlDataSource3.SelectParameters.Add("BEGDT", BEGDT.ToString("yyyy-MM-dd"));
-            SqlDataSource3.SelectParameters.Add("ENDDT", ENDDT.ToString("yyyy-MM-dd"));
+            SqlDataSource3.SelectParameters.Add("ENDDT", ENDDT.AddDays(1).ToString("yyyy-MM-dd"));
             SqlDataSource3.Select(DataSourceSelectArguments.Empty);
             myDataView = (System.Data.DataView)SqlDataSource3.Select(DataSourceSelectArguments.Empty);
         }
@@ -84,10 +84,10 @@ public partial class CHART_RPT3 : System.Web.UI.Page
         {
             SqlDataSource3.SelectParameters.Clear();
             SqlDataSource3.SelectCommand = "select (RP_STATUS+'('+CAST([COUNT] as varchar)+')')'RP_STATUS',[COUNT]'COUNT' from " +
-                "( select RP_STATUS,COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and CREATE_DT>=@BEGDT and CREATE_DT<=@ENDDT group by RP_STATUS)tt";
+                "( select RP_STATUS,COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and CREATE_DT>=@BEGDT and CREATE_DT<@ENDDT group by RP_STATUS)tt";
             SqlDataSource3.SelectParameters.Add("NO_STORE", NO_STORE);
             SqlDataSource3.SelectParameters.Add("BEGDT", BEGDT.ToString("yyyy-MM-dd"));
-            SqlDataSource3.SelectParameters.Add("ENDDT", ENDDT.ToString("yyyy-MM-dd"));
+            SqlDataSource3.SelectParameters.Add("ENDDT", ENDDT.AddDays(1).ToString("yyyy-MM-dd"));
             SqlDataSource3.Select(DataSourceSelectArguments.Empty);
             myDataView = (System.Data.DataView)SqlDataSource3.Select(DataSourceSelectArguments.Empty);
         }
@@ -95,12 +95,12 @@ public partial class CHART_RPT3 : System.Web.UI.Page
         {
             SqlDataSource3.SelectParameters.Clear();
             SqlDataSource3.SelectCommand =
-                "select * from (select (f1+'('+CAST([COUNT] as varchar)+')')'f1',[COUNT]'f2' from (select '過期未處理' as 'f1', COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and (RP_STATUS<>'已處理' and RP_STATUS<>'已結案') and RP_EXPIRY<GETDATE() and CREATE_DT>=@BEGDT and CREATE_DT<=@ENDDT having COUNT(*)>0)t1 " +
+                "select * from (select (f1+'('+CAST([COUNT] as varchar)+')')'f1',[COUNT]'f2' from (select '過期未處理' as 'f1', COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and (RP_STATUS<>'已處理' and RP_STATUS<>'已結案') and RP_EXPIRY<GETDATE() and CREATE_DT>=@BEGDT and CREATE_DT<@ENDDT having COUNT(*)>0)t1 " +
                 "union all " +
-                "select (f1+'('+CAST([COUNT] as varchar)+')')'f1',[COUNT]'f2' from (select '已處理' as 'f1', COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and (RP_STATUS='已處理' or RP_STATUS='已結案') and CREATE_DT>=@BEGDT and CREATE_DT<=@ENDDT having COUNT(*)>0)t2 )tt ";
+                "select (f1+'('+CAST([COUNT] as varchar)+')')'f1',[COUNT]'f2' from (select '已處理' as 'f1', COUNT(*)'COUNT' from dbo.HQ_Repair where NO_STORE=@NO_STORE and (RP_STATUS='已處理' or RP_STATUS='已結案') and CREATE_DT>=@BEGDT and CREATE_DT<@ENDDT having COUNT(*)>0)t2 )tt ";
             SqlDataSource3.SelectParameters.Add("NO_STORE", NO_STORE);
             SqlDataSource3.SelectParameters.Add("BEGDT", BEGDT.ToString("yyyy-MM-dd"));
-            SqlDataSource3.SelectParameters.Add("ENDDT", ENDDT.ToString("yyyy-MM-dd"));
+            SqlDataSource3.SelectParameters.Add("ENDDT", ENDDT.AddDays(1).ToString("yyyy-MM-dd"));
             myDataView = (System.Data.DataView)SqlDataSource3.Select(DataSourceSelectArguments.Empty);
         }
 
@@ -401,6 +401,11 @@ public partial class CHART_RPT3 : System.Web.UI.Page
         string NO_STORE = array[0].Trim();
         string NM_STORE = array[1].Trim();
         string sortOUT = cbSORT0.SelectedItem.Text;
+        string strNO_STORE = myFunc.GetUserNO_STORE(Session["LoginUserId"].ToString());
+        if (strNO_STORE.Length > 0 && strNO_STORE != NO_STORE)
+        {
+            return;
+        }
 
         labNO_STORE.Text = String.Format("{0}({1})", NM_STORE, NO_STORE);
         labSORT.Text = sortOUT;
@@ -439,6 +444,11 @@ public partial class CHART_RPT3 : System.Web.UI.Page
         string NO_STORE = array[0].Trim();
         string NM_STORE = array[1].Trim();
         string sortOUT = cbSORT.SelectedItem.Text;
+        string strNO_STORE = myFunc.GetUserNO_STORE(Session["LoginUserId"].ToString());
+        if (strNO_STORE.Length > 0 && strNO_STORE != NO_STORE)
+        {
+            return;
+        }
 
         showChart(NO_STORE,sortOUT, BEGDT, ENDDT);
     }
