@@ -14,8 +14,8 @@ using mainlib;
 
 public partial class CHART_RPT3 : System.Web.UI.Page
 {
-    private int COSNT_FAILURE = 1;
-    private int COSNT_SUCCEED = 0;
+    private int CONST_FAILURE = 1;
+    private int CONST_SUCCEED = 0;
 
     /// <summary>
     /// 如果無法使用標準FindControl方法尋找控制項時，可呼叫此Function遞迴其子物件尋找
