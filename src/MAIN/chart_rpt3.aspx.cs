@@ -249,34 +249,19 @@ public partial class CHART_RPT3 : System.Web.UI.Page
         {
             if (OUT.Equals("問題分類統計"))
             {
-                DataView dv = new DataView();
-                dv = dvRPT2TIME;
-                DataTable dtNew = new DataTable();
-                dtNew.Columns.Add("RP_TYPE", typeof(System.String));
-                dtNew.Columns.Add("COUNT", typeof(System.Int32));
-                dtNew = dv.ToTable();
+                DataTable dtNew = dvRPT2TIME.ToTable();
                 DrawChart(WebChartControl2, OUT, DevExpress.XtraCharts.ViewType.Pie3D, dtNew,
                     "RP_TYPE", "COUNT");
             }
             else if (OUT.Equals("請修狀態統計"))
             {
-                DataView dv = new DataView();
-                dv = dvRPT2TIME;
-                DataTable dtNew = new DataTable();
-                dtNew.Columns.Add("RP_STATUS", typeof(System.String));
-                dtNew.Columns.Add("COUNT", typeof(System.Int32));
-                dtNew = dv.ToTable();
+                DataTable dtNew = dvRPT2TIME.ToTable();
                 DrawChart(WebChartControl2, OUT, DevExpress.XtraCharts.ViewType.Pie3D, dtNew,
                     "RP_STATUS", "COUNT");
             }
             else if (OUT.Equals("維修期限已過期統計"))
             {
-                DataView dv = new DataView();
-                dv = dvRPT2TIME;
-                DataTable dtNew = new DataTable();
-                dtNew.Columns.Add("f1", typeof(System.String));
-                dtNew.Columns.Add("f2", typeof(System.Int32));
-                dtNew = dv.ToTable();
+                DataTable dtNew = dvRPT2TIME.ToTable();
                 DrawChart(WebChartControl2, OUT, DevExpress.XtraCharts.ViewType.Pie3D, dtNew,
                     "f1", "f2");
             }
